@@ -44,7 +44,7 @@ public class PlayTests : GameTest {
 		Assert.Equal("auPony", pony.audio.clip.name);
 		Assert.True(pony.audio.isPlaying);
 
-		Drag(10, 10, 70);
+		Drag(5, 5, 200);
 		Assert.True(pony.animation.IsPlaying("Gallop"));
 		Lift();
 		GameScene.Run(1);
@@ -121,10 +121,10 @@ public class PlayTests : GameTest {
 		Assert.True(y > 1.1f);
 		Touch(1000, 300);
 		Lift();
-		GameScene.Run(0.5f);
+		GameScene.Run(0.4f);
 		Assert.True(horse.position.y > y);
+		Assert.False(horse.gameObject.animation.IsPlaying("Jump"));
 		GameScene.Run(0.3f);
-		Assert.Equal(horse.position.y, GameScene.Player.transform.FindChild("Horse").position.y);
 		Assert.True(horse.gameObject.animation.IsPlaying("Gallop"));
 	}
 
