@@ -89,6 +89,7 @@ public class MainGameController : MonoBehaviour {
 		showInstructions = true;
 		timeShowInstructions = Time.time + 10f; //min 10sec
 		countStars = countGoldCoins = 0;
+		coinsAlreadyDropped = 0;
 		
 		//Start play music with random music
 		if(PlayerPrefs.GetInt("isSound")==1)
@@ -155,8 +156,6 @@ public class MainGameController : MonoBehaviour {
 		}
 	
 		// Silver coin drops are capped per scene: 25 on normal levels, 5 on the last level.
-		// coinsAlreadyDropped is static and is not reset in Start, so its count carries across
-		// scene loads.
 		int maxCoinsCanDrop = 25;
 		if(isLastLevel)
 		{

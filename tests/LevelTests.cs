@@ -172,18 +172,17 @@ public class LevelTests : GameTest {
 
 	[Fact]
 	public void SilverCoinDropsStopAt25And5OnTheLastLevel() {
-		MainGameController.coinsAlreadyDropped = 23;
 		StartLevel("Level1");
+		MainGameController.coinsAlreadyDropped = 23;
 		GameScene.Run(10);
-		Assert.Equal(2, All("SilverCoin(Clone)").Count);
+		Assert.Equal(3, All("SilverCoin(Clone)").Count);
 		GameScene.Hit("SilverCoin(Clone)");
 		GameScene.Run(3);
-		Assert.Equal(2, All("SilverCoin(Clone)").Count);
+		Assert.Equal(3, All("SilverCoin(Clone)").Count);
 
-		MainGameController.coinsAlreadyDropped = 3;
 		StartLevel("Level30");
-		GameScene.Run(10);
-		Assert.Equal(2, All("SilverCoin(Clone)").Count);
+		GameScene.Run(13);
+		Assert.Equal(5, All("SilverCoin(Clone)").Count);
 	}
 
 	[Fact]
