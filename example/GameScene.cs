@@ -89,9 +89,14 @@ public static class GameScene {
 	public static bool Hit(string name) {
 		GameObject other = GameObject.Find(name);
 		if (other == null) return false;
-		Player.SendMessage("OnCollisionEnter", new Collision(other));
-		other.SendMessage("OnCollisionEnter", new Collision(Player));
+		Collide(Player, other);
 		return true;
+	}
+
+	/// <summary>OnCollisionEnter to both objects, each with the other.</summary>
+	public static void Collide(GameObject a, GameObject b) {
+		a.SendMessage("OnCollisionEnter", new Collision(b));
+		b.SendMessage("OnCollisionEnter", new Collision(a));
 	}
 
 	static AudioClip Clip(string name, float length) {

@@ -39,7 +39,7 @@ static class Program {
 				} else if (word[0] == "lift") {
 					Input.Lift(0);
 				} else if (word[0] == "hit" && word.Length > 1) {
-					if (!GameScene.Hit(line.Substring(line.IndexOf("hit") + 4).Trim())) Console.WriteLine("nothing of that name");
+					if (!GameScene.Hit(string.Join(" ", word, 1, word.Length - 1))) Console.WriteLine("nothing of that name");
 				} else if (Enum.TryParse(word[0], out key)) {
 					Input.PressKey(key);
 				} else {

@@ -82,9 +82,4 @@ public abstract class GameTest {
 	protected static AdmobVNTIS_Interstitial Interstitial() {
 		return GameObject.Find("AdmobVNTISInterstitialObject").GetComponent<AdmobVNTIS_Interstitial>();
 	}
-
-	protected static void Hit(GameObject a, GameObject b) {
-		a.SendMessage("OnCollisionEnter", new Collision(b));
-		b.SendMessage("OnCollisionEnter", new Collision(a));
-	}
 }

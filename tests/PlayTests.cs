@@ -65,14 +65,14 @@ public class PlayTests : GameTest {
 		StartLevel("Level2");
 		GameObject first = All("PonyChildren(Clone)")[0];
 		GameObject house = GameObject.Find("House");
-		Hit(GameScene.Player, first);
-		Hit(GameScene.Player, house);
-		Hit(GameScene.Player, house);
+		GameScene.Collide(GameScene.Player, first);
+		GameScene.Collide(GameScene.Player, house);
+		GameScene.Collide(GameScene.Player, house);
 		Assert.Equal(1, House.countCollectedPonies);
 		Assert.True(first.GetComponent<PonyChildrenMover>().isFollowerHome);
-		Hit(GameScene.Player, first);
+		GameScene.Collide(GameScene.Player, first);
 		Assert.False(first.GetComponent<PonyChildrenMover>().isFolloverNow);
-		Hit(GameScene.Player, house);
+		GameScene.Collide(GameScene.Player, house);
 		Assert.Equal(1, House.countCollectedPonies);
 		Assert.False(All("PonyChildren(Clone)")[1].GetComponent<PonyChildrenMover>().isFollowerHome);
 

@@ -70,10 +70,10 @@ public class ScriptTests : GameTest {
 		bonus.AddComponent<BonusController>();
 		bonus.transform.position = new Vector3(1, 2, 3);
 		GameObject rock = new GameObject("Rock");
-		Hit(rock, bonus);
+		GameScene.Collide(rock, bonus);
 		Assert.Equal(new Vector3(1, 2, 3), bonus.transform.position);
 		rock.tag = "Tree";
-		Hit(rock, bonus);
+		GameScene.Collide(rock, bonus);
 		Assert.Equal(new Vector3(6, 10, 8), bonus.transform.position);
 	}
 
