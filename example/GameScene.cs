@@ -7,7 +7,7 @@ using UnityEngine;
 public static class GameScene {
 	public static GameObject Player { get; private set; }
 
-	static readonly string[] horseClips = { "Gallop", "Tarsus", "Trot", "Jump", "Start Eating", "Eating", "End Eating",
+	public static readonly string[] horseClips = { "Gallop", "Tarsus", "Trot", "Jump", "Start Eating", "Eating", "End Eating",
 		"Attack", "Attack02", "Idle", "Rearing up (Attack01)", "Simple Idle" };
 
 	/// <summary>Drops the scene there is and builds the game scene for MadLevel's level.</summary>
@@ -78,10 +78,11 @@ public static class GameScene {
 		if (Application.requestedLevel == MadLevel.GameScene) Load();
 	}
 
-	public static void Run(float seconds) {
+	/// <summary>Runs that many seconds of frames, of this scene or with the frame given.</summary>
+	public static void Run(float seconds, System.Action frame = null) {
 		int frames = (int)System.Math.Round(seconds / Time.deltaTime);
 		for (int i = 0; i < frames; i++) {
-			Frame();
+			(frame ?? Frame)();
 		}
 	}
 
