@@ -99,7 +99,8 @@ namespace UnityEngine {
 
 		static float Degrees(double radians) {
 			double d = radians * 180 / Math.PI % 360;
-			return (float)(d < 0 ? d + 360 : d);
+			float degrees = (float)(d < 0 ? d + 360 : d);
+			return degrees < 360 ? degrees : 0;
 		}
 
 		public static Quaternion operator *(Quaternion a, Quaternion b) {
