@@ -3,8 +3,11 @@ using Xunit;
 
 /// <summary>Scripts outside the game scene, on the objects of ScriptsScene.</summary>
 public class ScriptTests : GameTest {
-	static MouseLook Look(string name) {
-		return GameObject.Find(name).GetComponent<MouseLook>();
+	/// <summary>Loads ScriptsScene: the mouse looks of the camera (X and Y), the player (X) and the view (Y).</summary>
+	static (MouseLook camera, MouseLook player, MouseLook view) LoadLooks() {
+		ScriptsScene.Load();
+		return (GameObject.Find("Main Camera").GetComponent<MouseLook>(), GameObject.Find("Player").GetComponent<MouseLook>(),
+			GameObject.Find("View").GetComponent<MouseLook>());
 	}
 
 	static void Mouse(float x, float y) {
@@ -15,10 +18,7 @@ public class ScriptTests : GameTest {
 
 	[Fact]
 	public void MouseTurnsTheViewAndPTogglesTheMouseLooks() {
-		ScriptsScene.Load();
-		MouseLook look = Look("Main Camera");
-		MouseLook fps = Look("Player");
-		MouseLook view = Look("View");
+		var (look, fps, view) = LoadLooks();
 		Mouse(1, 1);
 		Assert.True(look.rigidbody.freezeRotation);
 		Assert.Equal(15, look.transform.localEulerAngles.y, 3);
@@ -36,10 +36,7 @@ public class ScriptTests : GameTest {
 
 	[Fact]
 	public void MouseLookClampsPitchAndTurnsOnOneAxisOnly() {
-		ScriptsScene.Load();
-		MouseLook both = Look("Main Camera");
-		MouseLook yaw = Look("Player");
-		MouseLook pitch = Look("View");
+		var (both, yaw, pitch) = LoadLooks();
 		Mouse(2, 10);
 		Assert.Equal(300, both.transform.localEulerAngles.x, 3);
 		Assert.Equal(30, yaw.transform.localEulerAngles.y, 3);
