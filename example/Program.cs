@@ -44,6 +44,8 @@ static class Program {
 			} else if (float.TryParse(word[0], NumberStyles.Float, CultureInfo.InvariantCulture, out seconds)) {
 				GameScene.Run(seconds, Frame);
 			} else {
+				// In the engine a scene's scripts have their Start before its first input and collisions.
+				if (word[0] == "hit" || word[0] == "mousedown" || word[0] == "collide") Engine.StartScripts();
 				if (word[0] == "click" && word.Length == 3) {
 					Input.Click(Number(word[1]), Number(word[2]));
 				} else if (word[0] == "touch" && word.Length == 3) {

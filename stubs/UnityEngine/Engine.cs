@@ -274,6 +274,25 @@ namespace UnityEngine {
 		public static void Frame() {
 			frameCount++;
 			Time.time += Time.deltaTime;
+			List<MonoBehaviour> scripts = StartScripts();
+			foreach (MonoBehaviour b in scripts) {
+				if (Running(b) && b.started) b.Call("Update");
+			}
+			foreach (MonoBehaviour b in scripts) {
+				if (b.gameObject.activeInHierarchy) b.StepRoutines();
+			}
+			GUI.drawn.Clear();
+			foreach (MonoBehaviour b in scripts) {
+				if (Running(b) && b.started) b.Call("OnGUI");
+			}
+			Input.EndFrame();
+		}
+
+		/// <summary>
+		/// Start to each enabled script of an active object that has not had it yet, as a frame gives it
+		/// before anything else; returns the scene's scripts.
+		/// </summary>
+		public static List<MonoBehaviour> StartScripts() {
 			List<MonoBehaviour> scripts = new List<MonoBehaviour>();
 			foreach (GameObject go in objects.ToArray()) {
 				foreach (Component c in go.components) {
@@ -286,17 +305,7 @@ namespace UnityEngine {
 					b.Call("Start");
 				}
 			}
-			foreach (MonoBehaviour b in scripts) {
-				if (Running(b) && b.started) b.Call("Update");
-			}
-			foreach (MonoBehaviour b in scripts) {
-				if (b.gameObject.activeInHierarchy) b.StepRoutines();
-			}
-			GUI.drawn.Clear();
-			foreach (MonoBehaviour b in scripts) {
-				if (Running(b) && b.started) b.Call("OnGUI");
-			}
-			Input.EndFrame();
+			return scripts;
 		}
 
 		static bool Running(MonoBehaviour b) {
