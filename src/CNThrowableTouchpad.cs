@@ -23,6 +23,12 @@ public class CNThrowableTouchpad : CNTouchpad
     {
         base.Update();
 
+        // While the finger is held, TweakControl gives the axes; the glide starts after release.
+        if (IsCurrentlyTweaking)
+        {
+            return;
+        }
+
         // Snap to zero below a magnitude of about 0.03. From 1 at 0.9 per frame, that takes about
         // 33 frames, so the glide depends on frame rate.
         if (CurrentAxisValues.sqrMagnitude <= 0.001f)

@@ -75,7 +75,7 @@ public class PonyChildrenMover : MonoBehaviour {
 				
 				isStopBeforeIdle=false;
 				statePlayAnim=2;
-				gameObject.animation.PlayQueued("Trot",QueueMode.CompleteOthers);
+				gameObject.animation.PlayQueued("Trot",QueueMode.PlayNow);
 				
 			}
 		}
@@ -84,7 +84,7 @@ public class PonyChildrenMover : MonoBehaviour {
 				
 				isStopBeforeIdle=false;
 				statePlayAnim=3;
-				gameObject.animation.PlayQueued("Tarsus",QueueMode.CompleteOthers);
+				gameObject.animation.PlayQueued("Tarsus",QueueMode.PlayNow);
 				
 			}
 		}
@@ -93,7 +93,7 @@ public class PonyChildrenMover : MonoBehaviour {
 				
 				isStopBeforeIdle=false;
 				statePlayAnim=4;
-				gameObject.animation.PlayQueued("Gallop",QueueMode.CompleteOthers);
+				gameObject.animation.PlayQueued("Gallop",QueueMode.PlayNow);
 				
 			}
 		}

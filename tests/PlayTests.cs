@@ -44,9 +44,11 @@ public class PlayTests : GameTest {
 		Assert.Equal("auPony", pony.audio.clip.name);
 		Assert.True(pony.audio.isPlaying);
 
-		Drag(5, 5, 200);
+		Drag(5, 0, 200);
 		Assert.True(pony.animation.IsPlaying("Gallop"));
 		Lift();
+		Frame();
+		Assert.True(pony.animation.IsPlaying("Tarsus"));
 		GameScene.Run(1);
 		Assert.True(pony.animation.isPlaying);
 		Assert.False(pony.animation.IsPlaying("Gallop"));
@@ -92,15 +94,15 @@ public class PlayTests : GameTest {
 		GameObject.Find("Main Camera").transform.rotation = Quaternion.Euler(0, 90, 0);
 		Drag(10, 0, 60);
 		Vector3 p = GameScene.Player.transform.position;
-		Assert.InRange(p.z, 94.4f, 94.6f);
+		Assert.InRange(p.z, 92.9f, 93.1f);
 		Assert.Equal(100, p.x, 3);
-		Assert.Equal(5.5f, controller.movementSpeed);
-		Assert.True(horse.gameObject.animation.IsPlaying("Tarsus"));
+		Assert.Equal(7f, controller.movementSpeed);
+		Assert.True(horse.gameObject.animation.IsPlaying("Gallop"));
 		Assert.True((horse.forward - new Vector3(0, 0, -1)).magnitude < 0.5f);
 		Lift();
 		GameScene.Run(1);
 		Assert.True(horse.gameObject.animation.isPlaying);
-		Assert.False(horse.gameObject.animation.IsPlaying("Tarsus"));
+		Assert.False(horse.gameObject.animation.IsPlaying("Gallop"));
 
 		Press(KeyCode.Q);
 		p = GameScene.Player.transform.position;
@@ -133,11 +135,11 @@ public class PlayTests : GameTest {
 		StartLevel("Level1");
 		CNAbstractController joystick = GameScene.Player.GetComponent<Controller3DExample>().MovementJoystick;
 		Drag(3, 4, 1);
-		Assert.Equal(0.6f * 0.9f, joystick.GetAxis("Horizontal"), 4);
-		Assert.Equal(0.8f * 0.9f, joystick.GetAxis("Vertical"), 4);
+		Assert.Equal(0.6f, joystick.GetAxis("Horizontal"), 4);
+		Assert.Equal(0.8f, joystick.GetAxis("Vertical"), 4);
 		Lift();
 		Frame();
-		Assert.Equal(0.6f * 0.9f * 0.9f * 0.9f, joystick.GetAxis("Horizontal"), 4);
+		Assert.Equal(0.6f * 0.9f * 0.9f, joystick.GetAxis("Horizontal"), 4);
 	}
 
 	[Fact]
@@ -163,7 +165,7 @@ public class PlayTests : GameTest {
 		touchpad.enabled = false;
 		Drag(10, 0, 1);
 		Lift();
-		for (int i = 0; i < 32; i++) {
+		for (int i = 0; i < 33; i++) {
 			Assert.True(throwable.GetAxis("Horizontal") > 0);
 			Frame();
 		}

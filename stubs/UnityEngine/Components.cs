@@ -55,11 +55,11 @@ namespace UnityEngine {
 
 		public bool IsPlaying(string name) { return isPlaying && playing.name == name; }
 
-		// A looping clip ends at the end of a round only when something waits behind it.
+		// A looping clip plays until it is stopped, so what waits behind it waits.
 		void Advance() {
 			while (playing != null && playing.length > 0 && Time.time >= startedAt + playing.length) {
 				startedAt += playing.length;
-				if (playing.wrapMode != WrapMode.Loop || queued.Count > 0) {
+				if (playing.wrapMode != WrapMode.Loop) {
 					playing = queued.Count > 0 ? queued.Dequeue() : null;
 				}
 			}
