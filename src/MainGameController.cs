@@ -950,7 +950,7 @@ public class MainGameController : MonoBehaviour {
 	/// <summary>
 	/// On Level23 and Level29, which spawn many items, objects tagged "Bonus" have their Animator
 	/// and Light turned off. Both components must exist on such prefabs, or GetComponent returns
-	/// null and the next line throws.
+	/// null and setting enabled throws.
 	/// </summary>
 	void TurnOff(GameObject _goWhichWillBeDropped)
 	{
@@ -958,11 +958,9 @@ public class MainGameController : MonoBehaviour {
 		{
 			if(_goWhichWillBeDropped.tag == "Bonus")
 			{
-				Animator temp = _goWhichWillBeDropped.GetComponent<Animator>();			
-				temp.enabled = false;
+				_goWhichWillBeDropped.GetComponent<Animator>().enabled = false;
 				
-				Light tempLight = _goWhichWillBeDropped.GetComponent<Light>();			
-				tempLight.enabled = false;
+				_goWhichWillBeDropped.GetComponent<Light>().enabled = false;
 			}
 		}
 		
