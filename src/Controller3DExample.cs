@@ -66,7 +66,7 @@ public class Controller3DExample : MonoBehaviour
         }
         else
         {
-            movement = new Vector3(0, 0, 0);
+            movement = Vector3.zero;
         }
 
         CommonMovementMethod(movement);
